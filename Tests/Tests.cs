@@ -42,6 +42,10 @@ public class Tests
 
             var client = API.GetClientRect(button.Handle);
             Assert.Equal(button.ClientSize, new Size(client.Right, client.Bottom));
+
+            var points = new API.POINT[1];
+            API.MapWindowPoints(button.Handle, System.IntPtr.Zero, points, 1);
+            Assert.Equal(button.PointToScreen(Point.Empty), new Point(points[0].x, points[0].y));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -13,9 +14,13 @@ namespace Interop07
   [ClassInterface(ClassInterfaceType.AutoDual)]
   public class Lipstick
   {
+    // A NativeWindow is not kept alive by its window.
+    private static List<DropShadow> dropShadows = new List<DropShadow>();
+
     public void AttachDropShadow( int hWnd )
     {
       DropShadow dropShadow = new DropShadow( hWnd );
+      dropShadows.Add( dropShadow );
     }
   }
 
@@ -104,7 +109,7 @@ namespace Interop07
     }
 
     [DllImport("user32.dll")]
-    public static extern int MapWindowPoints( IntPtr hwndFrom, IntPtr hwndTo, ref POINT[] lppt, int cPoints );
+    public static extern int MapWindowPoints( IntPtr hwndFrom, IntPtr hwndTo, [In, Out] POINT[] lppt, int cPoints );
 
     [DllImport("user32.dll")]
     public static extern int MapWindowPoints( IntPtr hwndFrom, IntPtr hwndTo, ref RECT lppt, int cPoints );
