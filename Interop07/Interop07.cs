@@ -26,13 +26,13 @@ namespace Interop07
 
   public class DropShadow: NativeWindow
   {
-    private IntPtr hWndClient;
+    private IntPtr hWndParent;
     private static Pen penShadow = new Pen(Color.Gray);
 
     public DropShadow( int hWnd )
     {
       this.AssignHandle( (IntPtr)hWnd );
-      hWndClient = API.GetParent(Handle );
+      hWndParent = API.GetParent(Handle );
     }
 
     [System.Security.Permissions.PermissionSet(
@@ -44,10 +44,10 @@ namespace Interop07
         case API.WM_PAINT:
         {
           base.WndProc( ref m );
-          using( Graphics g = Graphics.FromHwnd(hWndClient) ) // must be disposed
+          using( Graphics g = Graphics.FromHwnd(hWndParent) ) // must be disposed
           {
             API.RECT rect = API.GetWindowRect( Handle );
-            API.MapWindowPoints( IntPtr.Zero, hWndClient, ref rect, 2 );
+            API.MapWindowPoints( IntPtr.Zero, hWndParent, ref rect, 2 );
             g.DrawLine( penShadow, rect.Right,     rect.Top + 3,    rect.Right,     rect.Bottom );
             g.DrawLine( penShadow, rect.Right + 1, rect.Top + 4,    rect.Right + 1, rect.Bottom + 1 );
             g.DrawLine( penShadow, rect.Right + 2, rect.Top + 5,    rect.Right + 2, rect.Bottom + 2 );
